@@ -1,0 +1,9 @@
+using System;
+
+namespace SolmeTix
+{
+    public interface ICompositionBatch
+    {
+        void Register<T>(Func<T> factory);
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace SolmeTix.Network.Core
+{
+    public interface INetworkService
+    {
+        NetworkStatus LastNetworkStatus { get; }
+
+        event Action StatusChanged;
+
+        NetworkStatus GetActualStatus();
+    }
+}

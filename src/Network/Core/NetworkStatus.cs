@@ -1,0 +1,11 @@
+namespace SolmeTix.Network.Core
+{
+    public enum NetworkStatus
+    {
+        NA,
+        ETH,
+        WIFI,
+        GSM,
+        Unknown
+    }
+}
